@@ -53,9 +53,11 @@ namespace UDPixel.MyControl
 		public int SquareSize {
 			get{ return _size;}
 			set{ _size=value;
-				// Equal minimum and maximum pin the form to a square of this side in pixels.
+				// Equal minimum and maximum pin the form to a square of this side in pixels; Mono
+				// does not shrink a form to a smaller maximum, so the side is also set.
 				this.MaximumSize =  new System.Drawing.Size(value, value);
 				this.MinimumSize =  new System.Drawing.Size(value, value);
+				this.Size = new System.Drawing.Size(value, value);
 			}
 		}
 		
