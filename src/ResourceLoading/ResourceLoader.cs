@@ -30,7 +30,7 @@ namespace ResourceLoading {
           MethodInfo getter = null;
 
 
-          CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+          CultureInfo culture = Thread.CurrentThread.CurrentUICulture;
 
           // Culture-specific resources are tried first, e.g.
           // "UDPixel.MyControl.FlashScreenForm.fr-FR.resources", then the neutral name.
@@ -47,6 +47,7 @@ namespace ResourceLoading {
           IDictionaryEnumerator enumerator = resourceSet.GetEnumerator();
           Hashtable entries = new Hashtable();
           while (enumerator.MoveNext()) entries.Add(enumerator.Key, enumerator.Value);
+          resourceSet.Close();
 
           if (entries.Count == 0) return;
 

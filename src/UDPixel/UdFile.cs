@@ -29,9 +29,10 @@ namespace UDPixel
 
 			
 			flashScreenFormList= new System.Collections.ArrayList();
+			FileStream fs = null;
 			try
 			{
-				FileStream fs = new FileStream(file,FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
+				fs = new FileStream(file,FileMode.Open,FileAccess.Read,FileShare.ReadWrite);
 				XmlDocument doc = new XmlDocument();
 				// No resolver, so external DTDs and entities are not fetched while loading.
 				doc.XmlResolver = null;
@@ -58,10 +59,13 @@ namespace UDPixel
 					fr.White=bool.Parse(xn["white"].InnerText);
 					
 				}
-				fs.Close();
 			}catch 
 			{
 			    MessageBox.Show("Invalid saved file\n");
+			}
+			finally
+			{
+				if(fs != null) fs.Close();
 			}
 			
 			return flashScreenFormList;

@@ -49,7 +49,7 @@ namespace UDPixel.MyControl
 			set{ _interval=value;timer.Interval=value;}
 		}
 		
-		private int _size = 1;
+		private int _size = 30;
 		public int SquareSize {
 			get{ return _size;}
 			set{ _size=value;

@@ -54,12 +54,16 @@ namespace UDPixel.MyControl
 		private void ButtonMouseEnter(object sender, System.EventArgs e)
 		{
 			// Larger font while hovered; restored on leave.
+			Font old = button.Font;
 			button.Font = new System.Drawing.Font("Microsoft Sans Serif", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			old.Dispose();
 		}
 		
 		private void ButtonMouseLeave(object sender, System.EventArgs e)
 		{
+			Font old = button.Font;
 			button.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
+			old.Dispose();
 		}
 
 		/// <summary>
