@@ -224,11 +224,11 @@ namespace UDPixel.MyControl
 		private void init()
 		{
 			color=new ArrayList();
-			if(Red) color.Add(System.Drawing.Color.FromArgb(255,0,0));
-			if(Green) color.Add(System.Drawing.Color.FromArgb(0,255,0));
-			if(Blue) color.Add(System.Drawing.Color.FromArgb(0,0,255));
-			if(White) color.Add(System.Drawing.Color.FromArgb(255,255,255));
-			if(Black) color.Add(System.Drawing.Color.FromArgb(0,0,0));
+			if(Red) color.Add(red);
+			if(Green) color.Add(green);
+			if(Blue) color.Add(blue);
+			if(White) color.Add(white);
+			if(Black) color.Add(black);
 			timer.Start();
 			
 		}
