@@ -63,7 +63,7 @@ namespace UDPixel.MyControl
 		
 		public System.Drawing.Point Position
 		{
-			get{ Point p = Location;return new Point(p.X,Location.Y);}
+			get{ return Location;}
 			set{ Location=value;}
 		}
 		
