@@ -32,8 +32,8 @@ namespace UDPixel.MyControl
 		private System.Drawing.Color blue = System.Drawing.Color.FromArgb(0,0,255);
 		private System.Drawing.Color white = System.Drawing.Color.FromArgb(255,255,255);
 		private System.Drawing.Color black = System.Drawing.Color.FromArgb(0,0,0);
-		private System.Collections.ArrayList color;
-		private int i;
+		private System.Collections.ArrayList colors;
+		private int colorIndex;
 		
 		private bool _red = true;
 		private bool _green = true;
@@ -171,15 +171,15 @@ namespace UDPixel.MyControl
 		{
 			// With every colour unchecked the list is empty, so the square keeps its last colour
 			// and the modulo below is never reached with a zero count.
-			if(color.Count>0)
+			if(colors.Count>0)
 				{
 					// Cycles through the list in order; with red, green and blue enabled, ticks
 					// show indexes 0,1,2,0,1…
-					this.BackColor=(Color)color[i%color.Count];
-					i++;
+					this.BackColor=(Color)colors[colorIndex%colors.Count];
+					colorIndex++;
 					// Resetting before the maximum keeps the increment from overflowing into a
 					// negative index.
-					if(i==int.MaxValue-1) i=0;
+					if(colorIndex==int.MaxValue-1) colorIndex=0;
 				}
 		}
 
@@ -223,12 +223,12 @@ namespace UDPixel.MyControl
 		/// </summary>
 		private void init()
 		{
-			color=new ArrayList();
-			if(Red) color.Add(red);
-			if(Green) color.Add(green);
-			if(Blue) color.Add(blue);
-			if(White) color.Add(white);
-			if(Black) color.Add(black);
+			colors=new ArrayList();
+			if(Red) colors.Add(red);
+			if(Green) colors.Add(green);
+			if(Blue) colors.Add(blue);
+			if(White) colors.Add(white);
+			if(Black) colors.Add(black);
 			timer.Start();
 			
 		}
