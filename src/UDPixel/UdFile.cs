@@ -72,50 +72,50 @@ namespace UDPixel
 		}
 			
 		
-		public void write(ArrayList l)
+		public void write(ArrayList squares)
 		{
 			XmlDocument xmldoc = new XmlDocument();
 			XmlDeclaration xmldecl;
-			XmlElement node, xmlelem1, xmlelem2, xmlelem3, xmlelem4, xmlelem5, xmlelem6, xmlelem7, xmlelem8, xmlelem9;
+			XmlElement node, xmlX, xmlY, xmlSize, xmlInterval, xmlRed, xmlGreen, xmlBlue, xmlBlack, xmlWhite;
 			xmldecl = xmldoc.CreateXmlDeclaration("1.0", "utf-8", null);
 			node = xmldoc.CreateElement("udpixel");
 			xmldoc.InsertBefore(xmldecl, xmldoc.DocumentElement);
 			xmldoc.AppendChild(node);
 			// Walking backwards while prepending keeps the file order equal to the list order.
-			for(int i = l.Count - 1; i >= 0 ; i --)
+			for(int i = squares.Count - 1; i >= 0 ; i --)
 			{
 					node = xmldoc.CreateElement("fenetre");
 					xmldoc.DocumentElement.PrependChild(node);
-					xmlelem1 = xmldoc.CreateElement("x");
-					xmlelem2 = xmldoc.CreateElement("y");
-					xmlelem3 = xmldoc.CreateElement("size");
-					xmlelem4 = xmldoc.CreateElement("interval");
-					xmlelem5 = xmldoc.CreateElement("red");
-					xmlelem6 = xmldoc.CreateElement("green");
-					xmlelem7 = xmldoc.CreateElement("blue");
-					xmlelem8 = xmldoc.CreateElement("black");
-					xmlelem9 = xmldoc.CreateElement("white");
-					xmlelem1.InnerText=((FlashScreenForm)l[i]).X.ToString();
-					xmlelem2.InnerText=((FlashScreenForm)l[i]).Y.ToString();
-					xmlelem3.InnerText=((FlashScreenForm)l[i]).SquareSize.ToString();
-					xmlelem4.InnerText=((FlashScreenForm)l[i]).Interval.ToString();
+					xmlX = xmldoc.CreateElement("x");
+					xmlY = xmldoc.CreateElement("y");
+					xmlSize = xmldoc.CreateElement("size");
+					xmlInterval = xmldoc.CreateElement("interval");
+					xmlRed = xmldoc.CreateElement("red");
+					xmlGreen = xmldoc.CreateElement("green");
+					xmlBlue = xmldoc.CreateElement("blue");
+					xmlBlack = xmldoc.CreateElement("black");
+					xmlWhite = xmldoc.CreateElement("white");
+					xmlX.InnerText=((FlashScreenForm)squares[i]).X.ToString();
+					xmlY.InnerText=((FlashScreenForm)squares[i]).Y.ToString();
+					xmlSize.InnerText=((FlashScreenForm)squares[i]).SquareSize.ToString();
+					xmlInterval.InnerText=((FlashScreenForm)squares[i]).Interval.ToString();
 					// bool.ToString gives "True" or "False", which bool.Parse reads back.
-					xmlelem5.InnerText=((FlashScreenForm)l[i]).Red.ToString();
-					xmlelem6.InnerText=((FlashScreenForm)l[i]).Green.ToString();
-					xmlelem7.InnerText=((FlashScreenForm)l[i]).Blue.ToString();
-					xmlelem8.InnerText=((FlashScreenForm)l[i]).Black.ToString();
-					xmlelem9.InnerText=((FlashScreenForm)l[i]).White.ToString();
+					xmlRed.InnerText=((FlashScreenForm)squares[i]).Red.ToString();
+					xmlGreen.InnerText=((FlashScreenForm)squares[i]).Green.ToString();
+					xmlBlue.InnerText=((FlashScreenForm)squares[i]).Blue.ToString();
+					xmlBlack.InnerText=((FlashScreenForm)squares[i]).Black.ToString();
+					xmlWhite.InnerText=((FlashScreenForm)squares[i]).White.ToString();
 					// Prepending reverses the child order in the file; read() looks elements up by
 					// name, so order does not matter.
-					node.PrependChild(xmlelem1);
-					node.PrependChild(xmlelem2);
-					node.PrependChild(xmlelem3);
-					node.PrependChild(xmlelem4);
-					node.PrependChild(xmlelem5);
-					node.PrependChild(xmlelem6);
-					node.PrependChild(xmlelem7);
-					node.PrependChild(xmlelem8);
-					node.PrependChild(xmlelem9);				
+					node.PrependChild(xmlX);
+					node.PrependChild(xmlY);
+					node.PrependChild(xmlSize);
+					node.PrependChild(xmlInterval);
+					node.PrependChild(xmlRed);
+					node.PrependChild(xmlGreen);
+					node.PrependChild(xmlBlue);
+					node.PrependChild(xmlBlack);
+					node.PrependChild(xmlWhite);				
 				
 				
 			}
