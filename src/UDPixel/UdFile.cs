@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
-using Microsoft.Win32;
 using System.IO;
 using System.Xml;
 using UDPixel.MyControl;
